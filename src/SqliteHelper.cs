@@ -1,0 +1,75 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Security.Cryptography;
+using UnityEngine;
+using System.Collections;
+
+public class SqliteHelper
+{
+    private const string AesInitVector = "AES_INIT_VECTOR_PLACEHOLDER_0000";
+    private const string AesKey = "AES_KEY_PLACEHOLDER_000000000000";
+    private const int BlockSize = 256;
+    private const int KeySize = 256;
+
+    public byte[] Decrypt(byte[] binData)
+    {
+        RijndaelManaged rijndaelCipher = new RijndaelManaged();
+        // Zero padding is never stripped, so the result keeps trailing zero bytes up to the input
+        // length.
+        rijndaelCipher.Padding = PaddingMode.Zeros;
+        rijndaelCipher.Mode = CipherMode.CBC;
+        // Block size 256 is wider than standard AES, so both strings must encode to 32 bytes.
+        rijndaelCipher.KeySize = KeySize;
+        rijndaelCipher.BlockSize = BlockSize;
+
+        byte[] pwdBytes = new byte[0];
+        byte[] keyBytes = new byte[0];
+        pwdBytes = Encoding.UTF8.GetBytes(AesKey);
+        keyBytes = Encoding.UTF8.GetBytes(AesInitVector);
+
+
+        // The first argument is the key, from AesKey, and the second is the IV, from
+        // AesInitVector.
+        ICryptoTransform decryptor = rijndaelCipher.CreateDecryptor(pwdBytes, keyBytes);
+        byte[] Enctyptdata = binData;
+        byte[] Decryptdate = new byte[Enctyptdata.Length];
+        MemoryStream msDecrypt = new MemoryStream(Enctyptdata);
+        CryptoStream csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read);
+        csDecrypt.Read(Decryptdate, 0, Decryptdate.Length);
+        return Decryptdate;
+    }
+
+
+    public string ReadTextFromPersistent(string filename)
+    {
+        string data = String.Empty;
+        // Returns an empty string when the key is absent.
+        data = PlayerPrefs.GetString(filename, data);
+
+        return data;
+    }
+
+    public IEnumerator ReadTextFromServer(string Url, Action<string> callback)
+    {
+        WWW www = new WWW(Url);
+        yield return www;
+ 
+
+        if (string.IsNullOrEmpty(www.error))
+        {
+            callback(www.text);
+        }
+        else
+        {
+            // Failure reaches the callback as an empty string, the same as an empty reply.
+            callback(string.Empty);
+        }
+
+    }
+
+    public void WirteTextToPersistent(string filename, string data)
+    {
+        PlayerPrefs.SetString(filename, data);
+    }
+}//class
