@@ -2,10 +2,10 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using ZENVOVIO.UI;
-using ZENVOVIO.Param;
-using ZENVOVIO.Data;
-using ZENVOVIO.UI.Shop;
+using SAO.UI;
+using SAO.Param;
+using SAO.Data;
+using SAO.UI.Shop;
 
 public class ItemShortcutManager : Singleton<ItemShortcutManager>
 {

@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections;
-using ZENVOVIO.Param;
+using SAO.Param;
 using System.Collections.Generic;
-using ZENVOVIO.UI;
-using ZENVOVIO.Game;
+using SAO.UI;
+using SAO.Game;
 
 public class ObjectInfoManager : MonoBehaviour
 {

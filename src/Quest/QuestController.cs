@@ -6,11 +6,11 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using System.Linq;
-using ZENVOVIO.Network.Packet;
-using ZENVOVIO.Param;
-using ZENVOVIO.Game;
-using ZENVOVIO.UI;
-using ZENVOVIO.Event;
+using SAO.Network.Packet;
+using SAO.Param;
+using SAO.Game;
+using SAO.UI;
+using SAO.Event;
 using System;
 
 namespace Quest

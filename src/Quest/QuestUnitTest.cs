@@ -1,10 +1,10 @@
-using ZENVOVIO.Network.Packet;
+using SAO.Network.Packet;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ZENVOVIO.Event;
-using ZENVOVIO.Param;
+using SAO.Event;
+using SAO.Param;
 
 namespace Quest
 {

@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ZENVOVIO.Game.Character;
-using ZENVOVIO.Common;
+using SAO.Game.Character;
+using SAO.Common;
 
-namespace ZENVOVIO.Game
+namespace SAO.Game
 {
 	/// <summary>
 	/// ターゲットカーソル マネージャー

@@ -1,10 +1,10 @@
 using UnityEngine;
 using System.Collections;
-using ZENVOVIO.UI.Parts;
-using ZENVOVIO.Param;
-using ZENVOVIO.Network.Packet;
+using SAO.UI.Parts;
+using SAO.Param;
+using SAO.Network.Packet;
 
-namespace ZENVOVIO.UI
+namespace SAO.UI
 {
 
 	//===================================================================================
@@ -212,7 +212,7 @@ namespace ZENVOVIO.UI
 				// Waits for the effect to finish. The reward display is started as a separate
 				// coroutine and is not awaited here.
 				yield return StartCoroutine( m_QuestClear_UI.Create( finishCallback, () => {
-					StartCoroutine(Quest.QuestManager.instance.m_QuestResult_UI.ShowReward());
+					StartCoroutine(Quest.QuestManager.Instance.m_QuestResult_UI.ShowReward());
 				} ) );
 				m_QuestClearRunning = false;
 			}
@@ -382,9 +382,9 @@ namespace ZENVOVIO.UI
 		public QuestListWindow QuestListWindow { get; private set; }		// クエスト一覧ウィンドウへの参照
 		public eQuestListStatus QuestListStatus { get; private set; }		// クエスト一覧ウィンドウの状態
 		/// <summary>
-		/// INVALID whenever no list window exists.
+		/// NONE whenever no list window exists.
 		/// </summary>
-		public eQuestListMode QuestListMode { get { return (QuestListWindow == null) ? eQuestListMode.INVALID : QuestListWindow.QuestListMode; } }	// クエスト一覧のモード
+		public eQuestListMode QuestListMode { get { return (QuestListWindow == null) ? eQuestListMode.NONE : QuestListWindow.QuestListMode; } }	// クエスト一覧のモード
 		GameObject QuestListAddTarget { get; set; }			// 追加先の指定
 
 		// リストを開いているかどうか

@@ -1,0 +1,31 @@
+// Master-DB helpers that DbInstance.CreateDBHelper makes at boot and that nothing in this part of
+// the game reads yet.
+public class DbHelperAreaMaster : DbHelper<DbHelperAreaMaster> { }
+public class DbHelperColorParam : DbHelper<DbHelperColorParam> { }
+public class DbHelperEvent2D : DbHelper<DbHelperEvent2D> { }
+public class DbHelperItemMaster : DbHelper<DbHelperItemMaster> { }
+public class DbHelperMItemEffectMaster : DbHelper<DbHelperMItemEffectMaster> { }
+public class DbHelperLocatorParam : DbHelper<DbHelperLocatorParam> { }
+public class DbHelperMAchievementMaster : DbHelper<DbHelperMAchievementMaster> { }
+public class DbHelperMAchievementRewardItemMaster : DbHelper<DbHelperMAchievementRewardItemMaster> { }
+public class DbHelperMAchievementRewardMaster : DbHelper<DbHelperMAchievementRewardMaster> { }
+public class DbHelperMAreaClearMaster : DbHelper<DbHelperMAreaClearMaster> { }
+public class DbHelperMAreaPartnerMaster : DbHelper<DbHelperMAreaPartnerMaster> { }
+public class DbHelperMExchangeShopLineupCondMaster : DbHelper<DbHelperMExchangeShopLineupCondMaster> { }
+public class DbHelperMExchangeShopLineupMaster : DbHelper<DbHelperMExchangeShopLineupMaster> { }
+public class DbHelperMExchangeShopMaster : DbHelper<DbHelperMExchangeShopMaster> { }
+public class DbHelperMLoginbonusMaster : DbHelper<DbHelperMLoginbonusMaster> { }
+public class DbHelperMLoginbonusRewardMaster : DbHelper<DbHelperMLoginbonusRewardMaster> { }
+public class DbHelperMMainQuestOrderMaster : DbHelper<DbHelperMMainQuestOrderMaster> { }
+public class DbHelperMMonsterDefeatBuffMaster : DbHelper<DbHelperMMonsterDefeatBuffMaster> { }
+public class DbHelperMonster : DbHelper<DbHelperMonster> { }
+public class DbHelperMQuestDropMaster : DbHelper<DbHelperMQuestDropMaster> { }
+public class DbHelperMQuestionnaireMaster : DbHelper<DbHelperMQuestionnaireMaster> { }
+public class DbHelperMRewardTypeMaster : DbHelper<DbHelperMRewardTypeMaster> { }
+public class DbHelperMShopListMaster : DbHelper<DbHelperMShopListMaster> { }
+public class DbHelperMStampMaster : DbHelper<DbHelperMStampMaster> { }
+public class DbHelperPlayerMaster : DbHelper<DbHelperPlayerMaster> { }
+public class DbHelperPowerupDefineMaster : DbHelper<DbHelperPowerupDefineMaster> { }
+public class DbHelperProductionGoodsMaster : DbHelper<DbHelperProductionGoodsMaster> { }
+public class DbHelperProductionMaster : DbHelper<DbHelperProductionMaster> { }
+public class DbHelperProductionMaterialMaster : DbHelper<DbHelperProductionMaterialMaster> { }

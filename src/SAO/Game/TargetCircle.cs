@@ -1,0 +1,58 @@
+using SAO.Game.Character;
+using UnityEngine;
+
+namespace SAO.Game
+{
+	/// <summary>
+	/// The target cursor: once initialised it is the cursor that TargetCursorManager moves, hidden
+	/// until there is a target.
+	/// </summary>
+	public class TargetCircle : MonoBehaviour
+	{
+		public GameObject m_TargetCircle;
+
+		public void Initialize()
+		{
+			TargetCursorManager.Cursor = this;
+			gameObject.SetActive(false);
+		}
+	}
+
+	/// <summary>
+	/// Keeps the circle model that mob cursors are made from.
+	/// </summary>
+	public static class MobTargetCircle
+	{
+		public static GameObject CircleModel { get; private set; }
+
+		public static void Setup(GameObject circleModel)
+		{
+			CircleModel = circleModel;
+		}
+	}
+
+	/// <summary>
+	/// Puts the target cursor on a character in a target mode, or hides it.
+	/// </summary>
+	public static class TargetCursorManager
+	{
+		public static TargetCircle Cursor { get; set; }
+		public static CharacterBase Target { get; private set; }
+		public static eTargetMode Mode { get; private set; }
+
+		public static void SetTarget(CharacterBase target, eTargetMode mode)
+		{
+			Target = target;
+			Mode = mode;
+			if (Cursor == null)
+			{
+				return;
+			}
+			Cursor.gameObject.SetActive(target != null);
+			if (target != null)
+			{
+				Cursor.transform.position = target.transform.position;
+			}
+		}
+	}
+}
