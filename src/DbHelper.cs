@@ -4,7 +4,8 @@ using System.Reflection;
 
 /// <summary>
 /// Base of the master-DB helpers, made once at boot while the databases are open. GetMasterAll
-/// reads every row of the table named after the row class into that class's public fields.
+/// reads every row of the table named after the row class into that class's public fields
+/// (an enum field takes its number or its member's name).
 /// </summary>
 public class DbHelper<T> : NonMonoSingleton<T> where T : class, new()
 {
@@ -26,7 +27,12 @@ public class DbHelper<T> : NonMonoSingleton<T> where T : class, new()
                 if (field != null && column.Value != null)
                 {
                     Type type = field.FieldType;
-                    field.SetValue(master, type.IsEnum ? Enum.ToObject(type, column.Value) : Convert.ChangeType(column.Value, type));
+                    object value = column.Value;
+                    if (type.IsEnum)
+                    {
+                        value = value is string ? Enum.Parse(type, (string)value) : Enum.ToObject(type, value);
+                    }
+                    field.SetValue(master, Convert.ChangeType(value, type));
                 }
             }
             list.Add((TMaster)master);
