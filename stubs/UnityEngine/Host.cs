@@ -163,7 +163,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Destroys every object, kept across scenes or not, and clears the frame loop.</summary>
+		/// <summary>Destroys every object, kept across scenes or not, clears the frame loop and goes back to the boot scene.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in s_Objects.ToArray())
@@ -176,6 +176,7 @@ namespace UnityEngine
 			s_Coroutines.Clear();
 			s_Destroying.Clear();
 			s_PendingScene = null;
+			SceneManagement.SceneManager.s_Active = new SceneManagement.Scene("Boot");
 			Time.Reset();
 			Graphics.Blits.Clear();
 		}

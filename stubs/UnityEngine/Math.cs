@@ -95,6 +95,15 @@ namespace UnityEngine
 			return Axis(euler.y, 0, 1, 0) * Axis(euler.x, 1, 0, 0) * Axis(euler.z, 0, 0, 1);
 		}
 
+		public Quaternion normalized
+		{
+			get
+			{
+				float n = Mathf.Sqrt(x * x + y * y + z * z + w * w);
+				return n < 1e-6f ? identity : new Quaternion(x / n, y / n, z / n, w / n);
+			}
+		}
+
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;

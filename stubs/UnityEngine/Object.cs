@@ -374,7 +374,14 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get; set; }
 
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		Quaternion m_LocalRotation = Quaternion.identity;
+
+		/// <summary>Kept normalised; a zero quaternion becomes the identity.</summary>
+		public Quaternion localRotation
+		{
+			get { return m_LocalRotation; }
+			set { m_LocalRotation = value.normalized; }
+		}
 
 		public Vector3 localScale { get; set; } = Vector3.one;
 

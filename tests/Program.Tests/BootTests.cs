@@ -8,20 +8,6 @@ using Xunit;
 
 public class BootTests
 {
-	static void RunCoroutine(System.Collections.IEnumerator routine)
-	{
-		bool done = false;
-		var host = new GameObject("host").AddComponent<SAO.UI.Parts.OpenableWindow>();
-		host.StartCoroutine(Then(routine, () => done = true));
-		TestWorld.Run(() => done);
-	}
-
-	static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, System.Action after)
-	{
-		yield return routine;
-		after();
-	}
-
 	[Fact]
 	public void BootReachesTitleWithTheMasterDbLoaded()
 	{
@@ -48,7 +34,11 @@ public class BootTests
 		Assert.Equal("Quest accepted", DbHelperTextMaster.Instance.GetText("System_Hud_Quest_Info_Accept_Format"));
 		Assert.Null(DbInstance.Instance.GetDatabase(SAOC_DB.gamemaster));
 		Assert.NotNull(DbInstance.Instance.GetDatabase(SAOC_DB.playerdb));
-		Assert.Single(Directory.GetFiles(Path.Combine(Application.temporaryCachePath, DbInstance.TemporaryFolderName)));
+		var dbFolder = Path.Combine(Application.temporaryCachePath, DbInstance.TemporaryFolderName);
+		Assert.Single(Directory.GetFiles(dbFolder));
+		Object.DestroyImmediate(DbInstance.Instance);
+		DbInstance.DeletePlayerDB();
+		Assert.Empty(Directory.GetFiles(dbFolder));
 	}
 
 	static string ServeSettings(string name, string csv)
@@ -71,7 +61,7 @@ public class BootTests
 		HostSettings.Version = version;
 		try
 		{
-			RunCoroutine(LaunchLoad.SetPublicResourceServer());
+			TestWorld.RunCoroutine(LaunchLoad.SetPublicResourceServer());
 		}
 		finally
 		{
@@ -89,7 +79,7 @@ public class BootTests
 			File.WriteAllText(Path.Combine(TestWorld.Served, name, variant, "GameSettings.xml"), "<GameSettings>" + xml + "<ReleaseGameServerInfo><string>g1</string></ReleaseGameServerInfo></GameSettings>");
 		}
 		ResourceManagerCore<ResourceManager>.SetServer(ResourceSetting.TargetEnvironment.Release, CommonSettings.GraphicQuality, TestWorld.Url + name);
-		RunCoroutine(LaunchLoad.LoadGameSettings());
+		TestWorld.RunCoroutine(LaunchLoad.LoadGameSettings());
 	}
 
 	[Fact]
