@@ -309,8 +309,9 @@ namespace Quest
 
 		/// <summary>
 		/// Returns null if the quest is already Accepted, has no master or step masters, or is a
-		/// cleared non-loop quest. A quest that is not held passes every check and gets a success
-		/// callback, but null is still returned.
+		/// cleared non-loop quest. A quest that is not held passes every check, gets a success
+		/// callback and is returned as the fresh, not yet accepted status that
+		/// QuestManager.GetProgressQuestStatus gives for it.
 		/// </summary>
 		QuestStatus GetReceivableQuest(uint questId, QuestCallback.QuestStatusCallback resultCallback = null)
 		{

@@ -68,8 +68,6 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> Objects { get { return s_Objects.ToArray(); } }
 
-		internal static IEnumerable<MonoBehaviour> Behaviours { get { return s_Behaviours.Where(b => b.isActiveAndEnabled && b.m_Awoken).ToArray(); } }
-
 		internal static void Register(GameObject go)
 		{
 			s_Objects.Add(go);

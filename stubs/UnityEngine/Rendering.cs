@@ -9,10 +9,10 @@ namespace UnityEngine
 {
 	public enum ColorSpace { Gamma, Linear }
 	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureFormat { ARGB32 = 5, RGBA32 = 4 }
+	public enum TextureFormat { ARGB32 = 5 }
 	public enum TextureWrapMode { Repeat, Clamp }
-	[Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
-	public enum KeyCode { None = 0, Escape = 27 }
+	[Flags] public enum DepthTextureMode { None = 0, Depth = 1 }
+	public enum KeyCode { None = 0 }
 
 	public sealed class QualitySettings : Object
 	{

@@ -168,7 +168,7 @@ public class PostEffectTests
 
 		manager.Clear();
 		Host.Frame();
-		Assert.Single(camera.gameObject.GetComponents<Component>().Where(x => !(x is Transform)));
+		Assert.Single(camera.gameObject.GetComponents<Component>(), x => !(x is Transform));
 	}
 
 	[Fact]
