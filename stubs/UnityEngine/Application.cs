@@ -44,8 +44,24 @@ namespace UnityEngine
 		}
 	}
 
+	public enum LogType { Error = 0, Warning = 2, Log = 3, Exception = 4 }
+
 	public static class Application
 	{
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		/// <summary>Every message that Debug logs.</summary>
+		public static event LogCallback logMessageReceived;
+
+		internal static void Log(string message, string stackTrace, LogType type)
+		{
+			Console.WriteLine((type == LogType.Log ? "" : type + ": ") + message);
+			if (logMessageReceived != null)
+			{
+				logMessageReceived(message, stackTrace, type);
+			}
+		}
+
 		public static string version { get { return HostSettings.Version; } }
 
 		public static string temporaryCachePath { get { return Folder("cache"); } }
@@ -165,17 +181,17 @@ namespace UnityEngine
 	{
 		public static void Log(object message)
 		{
-			Console.WriteLine(message);
+			Application.Log(message.ToString(), "", LogType.Log);
 		}
 
 		public static void LogWarning(object message)
 		{
-			Console.WriteLine("Warning: " + message);
+			Application.Log(message.ToString(), "", LogType.Warning);
 		}
 
 		public static void LogError(object message)
 		{
-			Console.WriteLine("Error: " + message);
+			Application.Log(message.ToString(), "", LogType.Error);
 		}
 
 		public static void LogErrorFormat(Object context, string format, params object[] args)
@@ -185,7 +201,7 @@ namespace UnityEngine
 
 		public static void LogException(Exception exception)
 		{
-			Console.WriteLine("Exception: " + exception);
+			Application.Log(exception.GetType().Name + ": " + exception.Message, exception.StackTrace, LogType.Exception);
 		}
 	}
 

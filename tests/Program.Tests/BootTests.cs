@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class BootTests
+public class BootTests : WorldTest
 {
 	[Fact]
 	public void BootReachesTitleWithTheMasterDbLoaded()

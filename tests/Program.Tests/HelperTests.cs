@@ -10,7 +10,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class HelperTests
+public class HelperTests : WorldTest
 {
 	static HttpUtil NewHttpUtil(float timeout, int maxRetry)
 	{

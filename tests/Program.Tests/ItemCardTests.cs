@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using EquipFlag = GameCommonDefine.INVENTORY_EQUIP_FLAG;
 
-public class ItemCardTests
+public class ItemCardTests : WorldTest
 {
 	static void Run(IEnumerator routine)
 	{

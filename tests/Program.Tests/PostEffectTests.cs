@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-public class PostEffectTests
+public class PostEffectTests : WorldTest
 {
 	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -151,6 +151,8 @@ public class PostEffectTests
 		manager.SetFlag(PostEffectManager.EFFECTTYPE.DOF, true);
 		Assert.True(camera.GetComponent<GarnorexDepthOfField>().enabled);
 
+		// The fade runs on the wall clock for at most 9999 frames, so the frames go at the game's rate.
+		Application.targetFrameRate = 60;
 		var blur = camera.GetComponent<CC_RadialBlur>();
 		var amounts = new System.Collections.Generic.List<float>();
 		bool done = false;

@@ -7,7 +7,7 @@ using SAO.Network.Packet;
 using UnityEngine;
 using Xunit;
 
-public class QuestTests
+public class QuestTests : WorldTest
 {
 	static QuestManager NewQuestWorld()
 	{
@@ -159,5 +159,8 @@ public class QuestTests
 		var reachable = manager.GetTransferableActivatePointList(1, 5, false);
 		Assert.Equal(new[] { "West Field", "Floor 4 Gate" }, reachable.Select(x => x.Name));
 		Assert.Equal(new[] { 1, 4 }, reachable.Select(x => x.HierarchyId));
+
+		new GameObject("unit test").AddComponent<QuestUnitTest>();
+		Host.Frame();
 	}
 }

@@ -7,7 +7,7 @@ using SAO.UI;
 using UnityEngine;
 using Xunit;
 
-public class QuestUITests
+public class QuestUITests : WorldTest
 {
 	static QuestUIManager NewUIWorld()
 	{

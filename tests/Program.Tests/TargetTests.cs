@@ -4,7 +4,7 @@ using SAO.Game.Character;
 using UnityEngine;
 using Xunit;
 
-public class TargetTests
+public class TargetTests : WorldTest
 {
 	static T NewCharacter<T>(string name, float x) where T : CharacterBase
 	{
