@@ -129,5 +129,6 @@ public class BootTests : WorldTest
 		Assert.Equal(new uint[] { 7003 }, points.GetMActivatePointMaster(area_masterid: 20, view_flag: 1).Select(x => x.activate_masterid));
 		Assert.Equal(new uint[] { 7002, 7004 }, points.GetMActivatePointMaster(condition_masterid: 0).Select(x => x.activate_masterid));
 		Assert.Equal(new uint[] { 7001 }, points.GetMActivatePointMaster(7001, 10, 1, 1, 1).Select(x => x.activate_masterid));
+		Assert.Throws<SqliteException>(() => DbInstance.Instance.GetDatabase(SAOC_DB.playerdb).ExecuteQuery("SELECT * FROM Missing"));
 	}
 }
