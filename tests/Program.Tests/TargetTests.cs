@@ -32,7 +32,7 @@ public class TargetTests : WorldTest
 	}
 
 	[Fact]
-	public void LoadPutsTheCursorUnderTheManagerOnceAndReleasesTheBundle()
+	public void LoadPutsTheCursorUnderTheManagerOnTheAssistChosenMeanwhileAndReleasesTheBundle()
 	{
 		var target = NewTargetWorld();
 		target.Load();
@@ -40,7 +40,9 @@ public class TargetTests : WorldTest
 		var cursor = target.transform.Find("MainCursor");
 		Assert.Same(TargetCursorManager.Cursor, cursor.GetComponent<TargetCircle>());
 		Assert.Same(cursor.gameObject, TargetCursorManager.Cursor.m_TargetCircle);
-		Assert.False(cursor.gameObject.activeSelf);
+		Assert.Same(nearMob, player.AssistTargetCharacter);
+		Assert.True(cursor.gameObject.activeSelf);
+		Assert.Equal(new Vector3(5, 0, 0), cursor.position);
 		Assert.Equal("TargetCircle", MobTargetCircle.CircleModel.name);
 		Assert.False(ResourceManager.Instance.IsLoaded("object/obj_009/obj_009_01"));
 
@@ -92,23 +94,20 @@ public class TargetTests : WorldTest
 	}
 
 	[Fact]
-	public void AssistPicksTheNearestMobAndMovesTheCursorOnlyWhenItChanges()
+	public void AssistPicksTheNearestMobAndTheCursorFollowsIt()
 	{
 		var target = NewTargetWorld();
-		CommonSettings.AutoTarget = false;
 		target.Load();
 		TestWorld.Run(() => TargetCursorManager.Cursor != null);
-		CommonSettings.AutoTarget = true;
 		Host.Frame();
 		var cursor = TargetCursorManager.Cursor.transform;
 		Assert.Equal(eTargetMode.Assist, target.TargetMode);
 		Assert.Same(nearMob, target.TargetCharacter);
-		Assert.Equal(new Vector3(5, 0, 0), cursor.position);
-		Assert.True(cursor.gameObject.activeSelf);
 
-		cursor.position = Vector3.zero;
+		nearMob.transform.position = new Vector3(5, 0, -3);
 		Host.Frame();
-		Assert.Equal(Vector3.zero, cursor.position);
+		Assert.Equal(new Vector3(5, 0, -3), cursor.position);
+		Assert.True(cursor.gameObject.activeSelf);
 
 		nearMob.m_Hp = 0;
 		Host.Frame();

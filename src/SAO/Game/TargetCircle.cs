@@ -4,8 +4,8 @@ using UnityEngine;
 namespace SAO.Game
 {
 	/// <summary>
-	/// The target cursor: once initialised it is the cursor that TargetCursorManager moves, hidden
-	/// until there is a target.
+	/// The target cursor: once initialised it is the cursor that TargetCursorManager moves, shown on
+	/// the target recorded so far or hidden when there is none, and it follows its target every frame.
 	/// </summary>
 	public class TargetCircle : MonoBehaviour
 	{
@@ -14,7 +14,15 @@ namespace SAO.Game
 		public void Initialize()
 		{
 			TargetCursorManager.Cursor = this;
-			gameObject.SetActive(false);
+			TargetCursorManager.SetTarget(TargetCursorManager.Target, TargetCursorManager.Mode);
+		}
+
+		private void Update()
+		{
+			if (TargetCursorManager.Target != null)
+			{
+				transform.position = TargetCursorManager.Target.transform.position;
+			}
 		}
 	}
 
