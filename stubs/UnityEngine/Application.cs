@@ -222,10 +222,13 @@ namespace UnityEngine
 	/// <summary>
 	/// The Resources folder: a shader is a named handle for any file "path.shader", a TextAsset is
 	/// "path.txt" or "path.bytes", and a ScriptableObject is "path.asset", its serialized fields in
-	/// JSON (JsonUtility), whose "m_Script" names its class.
+	/// JSON (JsonUtility), whose "m_Script" names its class. A path loaded before gives the same
+	/// object again until it is destroyed or the host resets.
 	/// </summary>
 	public static class Resources
 	{
+		internal static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+
 		public static T Load<T>(string path) where T : Object
 		{
 			return Load(path, typeof(T)) as T;
@@ -239,7 +242,13 @@ namespace UnityEngine
 		static Object Load(string path, Type type)
 		{
 			string file = Path.Combine(HostSettings.ResourcesPath, path);
-			Object obj = null;
+			string key = type.FullName + ":" + file;
+			Object obj;
+			if (s_Loaded.TryGetValue(key, out obj) && obj != null)
+			{
+				return obj;
+			}
+			obj = null;
 			if (File.Exists(file + ".shader") && type.IsAssignableFrom(typeof(Shader)))
 			{
 				obj = new Shader();
@@ -256,11 +265,12 @@ namespace UnityEngine
 					obj = new TextAsset(File.ReadAllBytes(text));
 				}
 			}
-			if (obj != null)
+			if (!type.IsInstanceOfType(obj))
 			{
-				obj.name = Path.GetFileName(path);
+				return null;
 			}
-			return type.IsInstanceOfType(obj) ? obj : null;
+			obj.name = Path.GetFileName(path);
+			return s_Loaded[key] = obj;
 		}
 	}
 }

@@ -161,7 +161,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Destroys every object, kept across scenes or not, clears the frame loop and goes back to the boot scene.</summary>
+		/// <summary>Destroys every object, kept across scenes or not, clears the frame loop and what Resources loaded, and goes back to the boot scene.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in s_Objects.ToArray())
@@ -177,6 +177,7 @@ namespace UnityEngine
 			SceneManagement.SceneManager.s_Active = new SceneManagement.Scene("Boot");
 			Time.Reset();
 			Graphics.Blits.Clear();
+			Resources.s_Loaded.Clear();
 		}
 
 		internal static void Awake(Component c)

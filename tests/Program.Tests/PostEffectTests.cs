@@ -190,6 +190,10 @@ public class PostEffectTests : WorldTest
 		Assert.Equal(2.6f / aspect * d, blits[2].vectors["_Offset"].x, 6);
 		Assert.Equal(1.25f * 2.6f * d, blits[3].vectors["_Offset"].y, 6);
 		Assert.Same(blits[4].dest, blits[5].material.GetTexture("_ColorBuffer"));
+		// The next frame keeps the material made for the shader.
+		var material = blits[5].material;
+		Host.Frame();
+		Assert.Same(material, Graphics.Blits[5].material);
 
 		bloom.enabled = false;
 		camera.gameObject.AddComponent<GarnorexDepthOfField>();
@@ -199,6 +203,9 @@ public class PostEffectTests : WorldTest
 		Assert.Equal(new[] { 1f, 1.2f, 1.6f }, new[] { curve.x, curve.y, curve.z });
 		Assert.Equal(3.7f / 999.7f, curve.w, 6);
 		Assert.Equal(DepthTextureMode.Depth, camera.depthTextureMode);
+		material = Graphics.Blits[0].material;
+		Host.Frame();
+		Assert.Same(material, Graphics.Blits[0].material);
 	}
 
 	[Fact]
