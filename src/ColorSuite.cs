@@ -493,11 +493,11 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 
 	/// <summary>
 	/// This makes sure three point-filtered LUTs exist, then rebuilds each one whose preset is
-	/// assigned. A preset array shorter than 3 throws.
+	/// assigned.
 	/// </summary>
 	public void TimeCourse_Setupt()
 	{
-		if (this.m_lutTextures == null)
+		if (this.m_lutTextures == null || this.m_lutTextures.Length < 3)
 		{
 			this.m_lutTextures = new Texture2D[3];
 		}

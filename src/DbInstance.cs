@@ -125,9 +125,15 @@ public class DbInstance : MonoBehaviour
                 yield return LoadDb(url, GetDatabaseAssetBundleName(db), GetDatabaseFileName(db), (result) =>
                 {
 
+                    if (!result) {
+                        return;
+                    }
                     dbDict[db] = new SqliteDatabase(string.Format("{0}{1}", GetDatabaseAssetBundleName(db), dbAssetExtension),
                     string.Format("{0}{1}", GetDatabaseFileName(db), dbFileExtension), false);
                 });
+                if (!dbDict.ContainsKey(db)) {
+                    yield break;
+                }
             }
         }
 

@@ -41,6 +41,23 @@ public class BootTests : WorldTest
 		Assert.Empty(Directory.GetFiles(dbFolder));
 	}
 
+	[Fact]
+	public void AMasterDbBundleWithoutTheDbOpensNoDatabase()
+	{
+		TestWorld.New();
+		var managers = new GameObject("Managers");
+		var resources = managers.AddComponent<ResourceManager>();
+		var db = managers.AddComponent<DbInstance>();
+		resources.StartCoroutine(resources.Initialize());
+		TestWorld.Run(() => resources.IsReady);
+		TestWorld.CacheEmptyBundle(DbInstance.AssetBunedleFolderName);
+		db.Initialize();
+		Host.RunFrames(10);
+		Assert.False(DbInstance.IsReady);
+		var dbFolder = Path.Combine(Application.temporaryCachePath, DbInstance.TemporaryFolderName);
+		Assert.False(File.Exists(Path.Combine(dbFolder, DbInstance.GetDatabaseFileName(SAOC_DB.gamemaster) + DbInstance.dbFileExtension)));
+	}
+
 	static string ServeSettings(string name, string csv)
 	{
 		var cs = Resources.Load<CryptionSetting>("Settings/CryptionSetting");

@@ -92,6 +92,12 @@ public class ItemCardTests : WorldTest
 		Assert.Equal(15, active.SpCost);
 		Assert.Equal(3, active.GetCostActive);
 		Assert.Equal(active.BaseAttackMin, active.TotalAttackMin);
+		active.ItemID = 3001;
+		Assert.Equal(new[] { 401, 0 }, new[] { active.SkillID, active.SpCost });
+
+		var unknown = new CardData();
+		unknown.ItemID = 9999;
+		Assert.Equal(9999, unknown.BaseCardID);
 	}
 
 	[Theory]
@@ -118,8 +124,9 @@ public class ItemCardTests : WorldTest
 		var card = (CardData)inventory.Bag.Single();
 		Assert.Equal(1, card.GradeUpCount);
 		Assert.Equal(50, card.Exp);
-		inventory.AddCard(new CardPacket { cardId = 3002, quantity = 3 });
+		inventory.AddCard(new CardPacket { cardId = 3002, quantity = 3, exp = 120 });
 		Assert.Equal(4, card.Stack);
+		Assert.Equal(120, card.Exp);
 		Assert.Equal(4, card.GradeUpCount);
 		inventory.AddCard(new CardPacket { cardId = 3002, quantity = 20 });
 		Assert.Equal(11, card.GradeUpCount);
@@ -217,6 +224,8 @@ public class ItemCardTests : WorldTest
 		parameter.SetFacePaintColorIndex(0, 1);
 		Assert.Equal(new Color(0, 0, 0, 1), parameter.GetFacePaintColor(0));
 		Assert.Equal(3, parameter.GetFacePaintColors(0).Length);
+		Assert.Equal(4, parameter.GetFacePaintColors(2).Length);
+		Assert.Null(parameter.GetFacePaintColors(3));
 		Assert.Null(parameter.GetFacePaintColors(-1));
 	}
 }

@@ -98,6 +98,7 @@ public class PostEffectTests : WorldTest
 	public void ColorSuiteKeywordBranchesAndPresetPairs()
 	{
 		var suite = NewCamera().gameObject.AddComponent<ColorSuite>();
+		suite.m_lutTextures = new Texture2D[0];
 		Host.Frame();
 		var material = Field<Material>(suite, "_material");
 		suite.toneMapping = true;
@@ -196,6 +197,9 @@ public class PostEffectTests : WorldTest
 		Assert.Same(material, Graphics.Blits[5].material);
 
 		bloom.enabled = false;
+		var rig = new GameObject("rig");
+		rig.transform.position = new Vector3(0, 0, 10);
+		camera.transform.SetParent(rig.transform, false);
 		camera.gameObject.AddComponent<GarnorexDepthOfField>();
 		Host.Frame();
 		Assert.Equal(new[] { 0, 1 }, Graphics.Blits.Select(x => x.pass));

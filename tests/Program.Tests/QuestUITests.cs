@@ -58,6 +58,13 @@ public class QuestUITests : WorldTest
 		Host.RunFrames(5);
 		Assert.Equal(eNpcMenuStatus.IDLE, ui.NpcMenuStatus);
 		Assert.Equal(3, results.Count);
+
+		// A quest list asset that does not load leaves the menu closed.
+		ResourceManager.Instance.RemoveAssetBundle("quest");
+		TestWorld.CacheEmptyBundle("ui/main/prefabs/quest");
+		ui.OpenNpcMenu(10, 501, r => results.Add(r));
+		Host.RunFrames(5);
+		Assert.False(ui.IsNpcMenuOpen());
 	}
 
 	[Theory]

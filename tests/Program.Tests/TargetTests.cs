@@ -17,6 +17,7 @@ public class TargetTests : WorldTest
 
 	static PlayerBase player;
 	static Mob nearMob, farMob;
+	static CharacterBase npc;
 
 	static TargetManager NewTargetWorld()
 	{
@@ -26,7 +27,7 @@ public class TargetTests : WorldTest
 		player = NewCharacter<PlayerBase>("player", 0);
 		nearMob = NewCharacter<Mob>("near mob", 5);
 		farMob = NewCharacter<Mob>("far mob", -10);
-		NewCharacter<CharacterBase>("npc", 2);
+		npc = NewCharacter<CharacterBase>("npc", 2);
 		characters.ControlPlayerBase = player;
 		return new GameObject("TargetManager").AddComponent<TargetManager>();
 	}
@@ -66,6 +67,13 @@ public class TargetTests : WorldTest
 		nearMob.transform.Find("Model").gameObject.SetActive(false);
 		Host.Frame();
 		Assert.Equal(eTargetMode.Select, target.TargetMode);
+
+		// A character that is not a mob leaves the camera and the status without a mob.
+		player.SetTarget(npc, false);
+		Host.Frame();
+		Assert.Same(npc, target.TargetCharacter);
+		Assert.Null(GameManager.Instance.CameraManager.AutoLookTarget);
+		Assert.Null(GameManager.Instance.TargetStatusMob);
 	}
 
 	[Theory]

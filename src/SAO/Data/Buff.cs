@@ -61,6 +61,10 @@ namespace SAO.Data
             RemainTime = 10f;
 
             MBuffMaster buffMaster = GetBuffMaster(BuffID);
+            if (null == buffMaster)
+            {
+                return;
+            }
             Category = (short)buffMaster.category;
             BuffEffectPriority = buffMaster.priority;
             IconPath = buffMaster.icon_path;
@@ -110,6 +114,9 @@ namespace SAO.Data
             dst.BuffEffectPriority = src.BuffEffectPriority;
             dst.PlayEffect = src.PlayEffect;
             dst.RemainTime = src.RemainTime;            
+            dst.IconPath = src.IconPath;
+            dst.EffectID = src.EffectID;
+            dst.powerup = src.powerup;
         }
         public MBuffMaster GetBuffMaster(int buffID = int.MinValue)
         {

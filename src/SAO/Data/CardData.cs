@@ -68,7 +68,7 @@ namespace SAO.Data
         public override int ItemID
         {
             get { return base.ItemID; }
-            set { base.ItemID = value; _cardMaster = CardMasterManager.Instance.GetCardMasterByCardId(ItemID); RecalcParameters(); }
+            set { base.ItemID = value; _cardMaster = CardMasterManager.Instance.GetCardMasterByCardId(ItemID); _skillMaster = null; RecalcParameters(); }
         }
         public int BaseCardID 
         {
@@ -318,6 +318,9 @@ namespace SAO.Data
         {
         }
         public void RecalcParameters() {
+            if (null == _cardMaster) {
+                return;
+            }
 
             if (Exp > MaxExp) {
                 Exp = MaxExp;

@@ -58,7 +58,7 @@ namespace SAO.Data
                 m_itemBag.Add(Item);
             }
 
-            Item.Exp = (int)Card.exp;
+            (itemInList ?? Item).Exp = (int)Card.exp;
         }
 
         public override IEnumerator EquipData(System.Action<bool> eqResult,

@@ -205,7 +205,7 @@ namespace SAO.Data
             {
                 return null;
             }
-            if (facePaintKind - 1 > m_CharacterValue.FacePartsColor.Length)
+            if (facePaintKind > m_CharacterValue.FacePartsColor.Length - 1)
             {
                 return null;
             }

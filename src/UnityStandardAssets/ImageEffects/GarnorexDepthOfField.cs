@@ -52,7 +52,7 @@ namespace UnityStandardAssets.ImageEffects
 			// This uses Camera.main, not necessarily the camera that carries this component, for
 			// depth, transform and clip planes.
 			main.depthTextureMode = DepthTextureMode.Depth;
-			Vector3 vector = main.WorldToViewportPoint((this._focalLength - main.nearClipPlane) * main.transform.forward + main.transform.localPosition);
+			Vector3 vector = main.WorldToViewportPoint((this._focalLength - main.nearClipPlane) * main.transform.forward + main.transform.position);
 			float z = vector.z;
 			// With focalLength 4 and near plane 0.3, the point lies 3.7 ahead. With a far plane of
 			// 1000, that gives about 0.0037.

@@ -164,6 +164,11 @@ namespace SAO.Game
 					GameManager.Instance.CameraManager.SetAutoLookTarget(m_TargetCharacter);
 					GameManager.Instance.SetTargetStatus(m_TargetCharacter as Mob, true);
 				}
+				else
+				{
+					GameManager.Instance.CameraManager.ClearAutoLookTarget();
+					GameManager.Instance.SetTargetStatus(null, false);
+				}
 
 				return;
 			}
@@ -204,9 +209,8 @@ namespace SAO.Game
 				self.AssistTargetCharacter = null;
 			}
 
-			// m_TargetCharacter keeps its last value; only the mode says there is no target.
 			m_TargetMode = eTargetMode.None;
-			new_target_character = null;
+			m_TargetCharacter = null;
 		}
 	}
 }

@@ -100,6 +100,7 @@ namespace SAO.UI
 			yield return this.DoLoadQuestUIAsset<GameObject>(QuestUIManager.eAssetType.QUEST_LIST, (obj) => ui = obj as GameObject);
 			if (ui == null)
 			{
+				NpcMenuStatus = eNpcMenuStatus.IDLE;
 				yield break;
 			}
 
