@@ -44,14 +44,9 @@ public class BootTests : WorldTest
 	[Fact]
 	public void AMasterDbBundleWithoutTheDbOpensNoDatabase()
 	{
-		TestWorld.New();
-		var managers = new GameObject("Managers");
-		var resources = managers.AddComponent<ResourceManager>();
-		var db = managers.AddComponent<DbInstance>();
-		resources.StartCoroutine(resources.Initialize());
-		TestWorld.Run(() => resources.IsReady);
+		var managers = TestWorld.NewWithResources();
 		TestWorld.CacheEmptyBundle(DbInstance.AssetBunedleFolderName);
-		db.Initialize();
+		managers.AddComponent<DbInstance>().Initialize();
 		Host.RunFrames(10);
 		Assert.False(DbInstance.IsReady);
 		var dbFolder = Path.Combine(Application.temporaryCachePath, DbInstance.TemporaryFolderName);
