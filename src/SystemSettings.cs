@@ -4,15 +4,9 @@ using System;
 /// The servers this run talks to: shop and authentication domains per slot (0 release, 1 debug),
 /// the store URL and the game server chosen among those listed.
 /// </summary>
-public class SystemSettings
+public class SystemSettings : NonMonoSingleton<SystemSettings>
 {
-	private static SystemSettings instance;
 	private static readonly Random random = new Random();
-
-	public static SystemSettings Instance
-	{
-		get { return instance ?? (instance = new SystemSettings()); }
-	}
 
 	public static string StoreURL { get; set; }
 
