@@ -52,18 +52,20 @@ public class SqliteHelper
 
     public IEnumerator ReadTextFromServer(string Url, Action<string> callback)
     {
-        WWW www = new WWW(Url);
-        yield return www;
- 
+        using (WWW www = new WWW(Url))
+        {
+            yield return www;
 
-        if (string.IsNullOrEmpty(www.error))
-        {
-            callback(www.text);
-        }
-        else
-        {
-            // Failure reaches the callback as an empty string, the same as an empty reply.
-            callback(string.Empty);
+
+            if (string.IsNullOrEmpty(www.error))
+            {
+                callback(www.text);
+            }
+            else
+            {
+                // Failure reaches the callback as an empty string, the same as an empty reply.
+                callback(string.Empty);
+            }
         }
 
     }

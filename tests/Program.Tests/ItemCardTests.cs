@@ -208,7 +208,7 @@ public class ItemCardTests : WorldTest
 		var parameter = new CharacterCustomParameter();
 		Color skin = parameter.m_Colors[(int)CharacterCustomParameter.eCOLOR_TYPE.Skin].m_MainColor;
 		Assert.Equal(new Color(1f, 209 / 255f, 176 / 255f, 1f), skin);
-		Assert.Equal(0.2f, parameter.GetFacePaintColorDepth(0));
+		Assert.Equal(4, parameter.GetFacePaintColorDepthIndex(0));
 
 		parameter.SetFacePaintPosition(0, 2);
 		parameter.SetFacePaintColorIndex(0, 5);

@@ -138,7 +138,7 @@ namespace SAO.Data
             //顔のパーツの色は最初真ん中
             for (var i = 0; i < 3; ++i)
             {
-                SetFacePaintColorDepthIndex(i, FacePaintColorDepth.Length / 2);
+                SetFacePaintColorDepthIndex(i, (0x07 + 1) / 2);
             }
 
             m_Colors[(int)eCOLOR_TYPE.Skin].m_MainColor = new Color32(255, 209, 176, 255);
