@@ -1,17 +1,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using System.Linq;
 using SAO.Network.Packet;
 using SAO.Param;
 using SAO.Game;
 using SAO.UI;
 using SAO.Event;
-using System;
 
 namespace Quest
 {
