@@ -255,10 +255,10 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 		// The floor of 1e-6 keeps black from dividing by zero. Rounding the scale up to a step of
 		// 1/255 keeps it storable in 8 bits. For example, (0.5, 0.25, 0) gives a scale of 128/255
 		// and r ≈ 0.996.
-		float num = Mathf.Max(r, Mathf.Max(g, b));
-		num = Mathf.Max(num, 1E-06f);
-		num = Mathf.Ceil(num * 255f) / 255f;
-		return new Color(r / num, g / num, b / num, num);
+		float scale = Mathf.Max(r, Mathf.Max(g, b));
+		scale = Mathf.Max(scale, 1E-06f);
+		scale = Mathf.Ceil(scale * 255f) / 255f;
+		return new Color(r / scale, g / scale, b / scale, scale);
 	}
 
 	private static float StandardIlluminantY(float x)
@@ -270,13 +270,13 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 	private static Vector3 CIExyToLMS(float x, float y)
 	{
 		// Luminance Y is fixed at 1, so only chromaticity matters. y must not be zero.
-		float num = 1f;
-		float num2 = num * x / y;
-		float num3 = num * (1f - x - y) / y;
-		float x2 = 0.7328f * num2 + 0.4296f * num - 0.1624f * num3;
-		float y2 = -0.7036f * num2 + 1.6975f * num + 0.0061f * num3;
-		float z = 0.003f * num2 + 0.0136f * num + 0.9834f * num3;
-		return new Vector3(x2, y2, z);
+		float Y = 1f;
+		float X = Y * x / y;
+		float Z = Y * (1f - x - y) / y;
+		float L = 0.7328f * X + 0.4296f * Y - 0.1624f * Z;
+		float M = -0.7036f * X + 1.6975f * Y + 0.0061f * Z;
+		float S = 0.003f * X + 0.0136f * Y + 0.9834f * Z;
+		return new Vector3(L, M, S);
 	}
 
 	/// <summary>
@@ -324,7 +324,7 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 		{
 			// t runs from 0 to 1 inclusive across the texture, in steps of 1/511 for the 512
 			// texels.
-			float t = 1f / (float)(width - 1) * (float)i;
+			float t = 1f / (width - 1) * i;
 			// The master curve is applied after the per-channel curve.
 			float r = this._cCurve.Evaluate(this._rCurve.Evaluate(t));
 			float g = this._cCurve.Evaluate(this._gCurve.Evaluate(t));
@@ -340,10 +340,10 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 		// 0.41271.
 		float x = 0.31271f - colorTemp * ((colorTemp >= 0f) ? 0.05f : 0.1f);
 		float y = ColorSuite.StandardIlluminantY(x) + colorTint * 0.05f;
-		Vector3 vector = new Vector3(0.949237f, 1.03542f, 1.08728f);
-		Vector3 vector2 = ColorSuite.CIExyToLMS(x, y);
+		Vector3 referenceWhite = new Vector3(0.949237f, 1.03542f, 1.08728f);
+		Vector3 chosenWhite = ColorSuite.CIExyToLMS(x, y);
 		// This is a per-channel gain that maps the chosen white onto the reference white.
-		return new Vector3(vector.x / vector2.x, vector.y / vector2.y, vector.z / vector2.z);
+		return new Vector3(referenceWhite.x / chosenWhite.x, referenceWhite.y / chosenWhite.y, referenceWhite.z / chosenWhite.z);
 	}
 
 	private void Start()
@@ -376,9 +376,9 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 		if (this.m_eShaderMode == ColorSuite.eShaderMode.NORMAL)
 		{
 			// Tone mapping is enabled only in linear colour space.
-			bool flag = QualitySettings.activeColorSpace == ColorSpace.Linear;
+			bool linear = QualitySettings.activeColorSpace == ColorSpace.Linear;
 			this.Setup();
-			if (flag)
+			if (linear)
 			{
 				this._material.EnableKeyword("COLORSPACE_LINEAR");
 			}
@@ -396,7 +396,7 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 			{
 				this._material.DisableKeyword("BALANCING_ON");
 			}
-			if (this._toneMapping && flag)
+			if (this._toneMapping && linear)
 			{
 				this._material.EnableKeyword("TONEMAPPING_ON");
 				this._material.SetFloat("_Exposure", this._exposure);
@@ -427,14 +427,14 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 		}
 		else
 		{
-			bool flag2 = QualitySettings.activeColorSpace == ColorSpace.Linear;
+			bool linear = QualitySettings.activeColorSpace == ColorSpace.Linear;
 			this.Setup();
 			// Until TimeCourse_SetData2 has chosen a pair, EX mode skips the blit entirely.
 			if (this.m_ColorSuiteData0 == null || this.m_ColorSuiteData1 == null)
 			{
 				return;
 			}
-			if (flag2)
+			if (linear)
 			{
 				this._material2.EnableKeyword("COLORSPACE_LINEAR");
 			}
@@ -456,7 +456,7 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 			}
 			// Whether to tone map follows this component's own flag, not the presets' toneMapping
 			// values.
-			if (this._toneMapping && flag2)
+			if (this._toneMapping && linear)
 			{
 				this._material2.EnableKeyword("TONEMAPPING_ON");
 				this._material2.SetFloat("_Exposure", this.m_ColorSuiteData0.exposure);
@@ -525,18 +525,18 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 		}
 	}
 
-	public void TimeCourse_UpdateLUT(Texture2D _lutTexture, ColorSuiteData Data)
+	public void TimeCourse_UpdateLUT(Texture2D lutTexture, ColorSuiteData Data)
 	{
-		int width = _lutTexture.width;
+		int width = lutTexture.width;
 		for (int i = 0; i < width; i++)
 		{
-			float t = 1f / (float)(width - 1) * (float)i;
+			float t = 1f / (width - 1) * i;
 			float r = Data.rgbCurve.Evaluate(Data.redCurve.Evaluate(t));
 			float g = Data.rgbCurve.Evaluate(Data.greenCurve.Evaluate(t));
 			float b = Data.rgbCurve.Evaluate(Data.blueCurve.Evaluate(t));
-			_lutTexture.SetPixel(i, 0, ColorSuite.EncodeRGBM(r, g, b));
+			lutTexture.SetPixel(i, 0, ColorSuite.EncodeRGBM(r, g, b));
 		}
-		_lutTexture.Apply();
+		lutTexture.Apply();
 	}
 
 	/// <summary>
@@ -646,7 +646,7 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 		// once.
 		if (this.m_DebugTextureObj == null)
 		{
-			GameObject gameObject = GameObject.Find("Canvas");
+			GameObject canvas = GameObject.Find("Canvas");
 			this.m_DebugTextureObj = new GameObject("DebugTextureObj");
 			this.m_DebugTextureImage = this.m_DebugTextureObj.AddComponent<UnityEngine.UI.RawImage>();
 			this.m_DebugTextureImage.color = new Color(1f, 1f, 1f, 1f);
@@ -655,7 +655,7 @@ public class ColorSuite : UnityStandardAssets.ImageEffects.PostEffectsBase
 			this.m_DebugTextureImage.rectTransform.anchorMin = new Vector2(0.5f, 1f);
 			this.m_DebugTextureImage.rectTransform.sizeDelta = new Vector2(512f, 512f);
 			this.m_DebugTextureImage.texture = this.m_lutTextures[0];
-			this.m_DebugTextureObj.transform.SetParent(gameObject.transform, false);
+			this.m_DebugTextureObj.transform.SetParent(canvas.transform, false);
 		}
 	}
 

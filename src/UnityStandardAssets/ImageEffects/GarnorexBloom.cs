@@ -54,19 +54,19 @@ namespace UnityStandardAssets.ImageEffects
 			// blur pass touches a sixteenth of the pixels.
 			int width = source.width / 4;
 			int height = source.height / 4;
-			float num = (float)source.width / (float)source.height;
+			float aspect = (float)source.width / source.height;
 			// Offsets are in UV units scaled by 1/512, so blurSize 2.6 gives a vertical step of
 			// about 0.0051 on the first pass.
-			float d = 0.001953125f;
+			float offsetScale = 0.001953125f;
 			RenderTexture temporary = RenderTexture.GetTemporary(width, height, 0);
 			Graphics.Blit(source, temporary, this.fastBloomMaterial, 2);
 			for (int i = 0; i < this.blurIterations; i++)
 			{
 				// Each iteration widens the spread by a quarter: i = 1 uses 1.25 × blurSize and i
 				// = 3 uses 1.75 × blurSize.
-				float d2 = (1f + (float)i * 0.25f) * this.blurSize;
+				float spread = (1f + i * 0.25f) * this.blurSize;
 				RenderTexture temporary2 = RenderTexture.GetTemporary(width, height, 0);
-				this.fastBloomMaterial.SetVector("_Offset", new Vector4(0f, d2 * d, 0f, 0f));
+				this.fastBloomMaterial.SetVector("_Offset", new Vector4(0f, spread * offsetScale, 0f, 0f));
 				Graphics.Blit(temporary, temporary2, this.fastBloomMaterial, 3);
 				// After each pass, temporary holds only the newest result, so exactly one texture
 				// is left to release at the end.
@@ -75,7 +75,7 @@ namespace UnityStandardAssets.ImageEffects
 				temporary2 = RenderTexture.GetTemporary(width, height, 0);
 				// The horizontal step is divided by the aspect ratio so the blur stays round on
 				// wide screens.
-				this.fastBloomMaterial.SetVector("_Offset", new Vector4(d2 / num * d, 0f, 0f, 0f));
+				this.fastBloomMaterial.SetVector("_Offset", new Vector4(spread / aspect * offsetScale, 0f, 0f, 0f));
 				Graphics.Blit(temporary, temporary2, this.fastBloomMaterial, 3);
 				RenderTexture.ReleaseTemporary(temporary);
 				temporary = temporary2;

@@ -52,12 +52,11 @@ namespace UnityStandardAssets.ImageEffects
 			// This uses Camera.main, not necessarily the camera that carries this component, for
 			// depth, transform and clip planes.
 			main.depthTextureMode = DepthTextureMode.Depth;
-			Vector3 vector = main.WorldToViewportPoint((this._focalLength - main.nearClipPlane) * main.transform.forward + main.transform.position);
-			float z = vector.z;
+			Vector3 focalPoint = main.WorldToViewportPoint((this._focalLength - main.nearClipPlane) * main.transform.forward + main.transform.position);
 			// With focalLength 4 and near plane 0.3, the point lies 3.7 ahead. With a far plane of
 			// 1000, that gives about 0.0037.
-			float num = z / (main.farClipPlane - main.nearClipPlane);
-			this._material.SetVector("_CurveParams", new Vector4(1f, this._focalSize, this._aperture, num));
+			float focalDistance01 = focalPoint.z / (main.farClipPlane - main.nearClipPlane);
+			this._material.SetVector("_CurveParams", new Vector4(1f, this._focalSize, this._aperture, focalDistance01));
 			Graphics.Blit(fromTo, fromTo, this._material, 0);
 		}
 
