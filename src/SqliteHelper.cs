@@ -23,31 +23,23 @@ public class SqliteHelper
         rijndaelCipher.KeySize = KeySize;
         rijndaelCipher.BlockSize = BlockSize;
 
-        byte[] pwdBytes = new byte[0];
-        byte[] keyBytes = new byte[0];
-        pwdBytes = Encoding.UTF8.GetBytes(AesKey);
-        keyBytes = Encoding.UTF8.GetBytes(AesInitVector);
+        byte[] keyBytes = Encoding.UTF8.GetBytes(AesKey);
+        byte[] ivBytes = Encoding.UTF8.GetBytes(AesInitVector);
 
 
-        // The first argument is the key, from AesKey, and the second is the IV, from
-        // AesInitVector.
-        ICryptoTransform decryptor = rijndaelCipher.CreateDecryptor(pwdBytes, keyBytes);
-        byte[] Enctyptdata = binData;
-        byte[] Decryptdate = new byte[Enctyptdata.Length];
-        MemoryStream msDecrypt = new MemoryStream(Enctyptdata);
+        ICryptoTransform decryptor = rijndaelCipher.CreateDecryptor(keyBytes, ivBytes);
+        byte[] decryptedData = new byte[binData.Length];
+        MemoryStream msDecrypt = new MemoryStream(binData);
         CryptoStream csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read);
-        csDecrypt.Read(Decryptdate, 0, Decryptdate.Length);
-        return Decryptdate;
+        csDecrypt.Read(decryptedData, 0, decryptedData.Length);
+        return decryptedData;
     }
 
 
     public string ReadTextFromPersistent(string filename)
     {
-        string data = String.Empty;
         // Returns an empty string when the key is absent.
-        data = PlayerPrefs.GetString(filename, data);
-
-        return data;
+        return PlayerPrefs.GetString(filename, String.Empty);
     }
 
     public IEnumerator ReadTextFromServer(string Url, Action<string> callback)
