@@ -12,11 +12,7 @@ using UnityEngine;
 public class DbInstance : MonoBehaviour 
 {
     public static readonly string dbAssetExtension = ".db3";
-#if UNITY_EDITOR
     public static readonly string dbFileExtension = ".dat";
-#else
-    public static readonly string dbFileExtension = ".dat";
-#endif
     public static readonly string AssetBunedleFolderName = "data/db";
     public static readonly string StreamingAssetsFolderName = "Db";
     public static readonly string TemporaryFolderName = "file";
@@ -43,14 +39,12 @@ public class DbInstance : MonoBehaviour
     }
     public static string GetDatabaseAssetBundleName(SAOC_DB db)
     {
-        var name = db.ToString();
-        return name;
+        return db.ToString();
     }
 
     public static string GetDatabaseFileName(SAOC_DB db)
     {
-        var name = ((uint)db.ToString().GetHashCode()).ToString();
-        return name;
+        return ((uint)db.ToString().GetHashCode()).ToString();
     }
 
     void Awake()
@@ -105,12 +99,7 @@ public class DbInstance : MonoBehaviour
             dbDict.Clear();
             dbDict = null;
         }
-#if UNITY_EDITOR
         dbDict = new Dictionary<SAOC_DB, SqliteDatabase>();
-#else
-        
-        dbDict = new Dictionary<SAOC_DB, SqliteDatabase>();
-#endif
         //DBの初期化
         foreach (SAOC_DB db in System.Enum.GetValues(typeof(SAOC_DB)))
         {
@@ -154,7 +143,6 @@ public class DbInstance : MonoBehaviour
     IEnumerator LoadDb(string url, string assetName, string saveasName, Action<bool> callback)
     {
         var fileData = new byte[0];
-        var Size = 0;
         var success = true;
         yield return Singleton<ResourceManager>.Instance.GetObject<TextAsset>(AssetBunedleFolderName, assetName, (TextAsset asset) =>
         {
@@ -165,8 +153,6 @@ public class DbInstance : MonoBehaviour
             }
             
             fileData = asset.bytes;
-
-            Size = fileData.Length;
         }, true);
 
         if(!success)
