@@ -119,7 +119,7 @@ public class HttpUtil : Singleton<HttpUtil>
 			}
 		};
 
-		Action cancellCallback = () => {
+		Action cancelCallback = () => {
 			result = eResult.Cancel;
 			if (null != resultCallback)
 			{
@@ -127,7 +127,7 @@ public class HttpUtil : Singleton<HttpUtil>
 			}
 		};
 
-		Action<eResult, int> retrylCallback = (eResult resultCode, int retryCount) => {
+		Action<eResult, int> retryResultCallback = (eResult resultCode, int retryCount) => {
 			retry = retryCount;
 			result = resultCode;
 		};
@@ -142,7 +142,7 @@ public class HttpUtil : Singleton<HttpUtil>
 				{
 					using (WWW www = new WWW(url, postField.RequestBodyRaw))
 					{
-						yield return StartCoroutine(this.HttpImpl<T>(www, retry, this.timeout, retryCallback, successCallback, cancellCallback, retrylCallback));
+						yield return StartCoroutine(this.HttpImpl<T>(www, retry, this.timeout, retryCallback, successCallback, cancelCallback, retryResultCallback));
 					}
 				}
 				else
@@ -153,16 +153,16 @@ public class HttpUtil : Singleton<HttpUtil>
 						// An entry with both Data and Bytes is sent twice under the same key.
 						if (item.Value.Data != null)
 						{
-							form.AddField(item.Key, (string)item.Value.Data);
+							form.AddField(item.Key, item.Value.Data);
 						}
 						if (item.Value.Bytes != null)
 						{
-							form.AddBinaryData(item.Key, (byte[])item.Value.Bytes);
+							form.AddBinaryData(item.Key, item.Value.Bytes);
 						}
 					}
 					using (WWW www = new WWW(url, form))
 					{
-						yield return StartCoroutine(this.HttpImpl<T>(www, retry, this.timeout, retryCallback, successCallback, cancellCallback, retrylCallback));
+						yield return StartCoroutine(this.HttpImpl<T>(www, retry, this.timeout, retryCallback, successCallback, cancelCallback, retryResultCallback));
 					}
 				}
 			}
@@ -170,19 +170,19 @@ public class HttpUtil : Singleton<HttpUtil>
 			{
 				using (WWW www = new WWW(url))
 				{
-					yield return StartCoroutine(this.HttpImpl<T>(www, retry, this.timeout, retryCallback, successCallback, cancellCallback, retrylCallback));
+					yield return StartCoroutine(this.HttpImpl<T>(www, retry, this.timeout, retryCallback, successCallback, cancelCallback, retryResultCallback));
 				}
 			}
 		}
 
-		// A cancel was already reported by cancellCallback, so it is not reported again here.
+		// A cancel was already reported by cancelCallback, so it is not reported again here.
 		if (eResult.Cancel != result)
 		{
 			resultCallback(result, ret);
 		}
 	}
 
-	private IEnumerator HttpImpl<T>(WWW www, int nowRetryCount, float timeout, Action userRetryCallback, Action<WWW> successCallback, Action cancelCallback, Action<eResult, int> retrylCallback)
+	private IEnumerator HttpImpl<T>(WWW www, int nowRetryCount, float timeout, Action userRetryCallback, Action<WWW> successCallback, Action cancelCallback, Action<eResult, int> retryResultCallback)
 	{
 		string err = null;
 		yield return StartCoroutine(this.downloadCheckTimeOut(www, timeout, (string x) => {
@@ -207,7 +207,7 @@ public class HttpUtil : Singleton<HttpUtil>
 			// With maxRetry 3, the third failed attempt returns Timeout at once, with no wait.
 			if (nowRetryCount >= maxRetry)
 			{
-				retrylCallback(eResult.Timeout, nowRetryCount);
+				retryResultCallback(eResult.Timeout, nowRetryCount);
 				yield break;
 			}
 		}
@@ -217,7 +217,7 @@ public class HttpUtil : Singleton<HttpUtil>
 			userRetryCallback();
 		}
 		// Invalid keeps the outer loop running. The wait comes after the user's retry callback.
-		retrylCallback(eResult.Invalid, nowRetryCount);
+		retryResultCallback(eResult.Invalid, nowRetryCount);
 		yield return new WaitForSeconds(this.retryWait);
 	}
 
