@@ -26,17 +26,17 @@ public class ItemShortcutManager : Singleton<ItemShortcutManager>
 		}, false);
     }
 
-    public void ShowHotKey(InventoryDataUI invenToryData)
+    public void ShowHotKey(InventoryDataUI inventoryData)
     {
-        StartCoroutine(DoShowHotKey(invenToryData));
+        StartCoroutine(DoShowHotKey(inventoryData));
     }
 
-    IEnumerator DoShowHotKey(InventoryDataUI invenToryData)
+    IEnumerator DoShowHotKey(InventoryDataUI inventoryData)
     {
         // Requires Start to have finished loading the prefab; itemShortcutObject is null before
         // that.
         GameObject detailObj = Instantiate(itemShortcutObject);
-        detailObj.GetComponent<ShortcutMenu>().inventoryData = invenToryData;
+        detailObj.GetComponent<ShortcutMenu>().inventoryData = inventoryData;
         detailObj.SetActive(true);
         yield return null;
 
@@ -52,9 +52,9 @@ public class ItemShortcutManager : Singleton<ItemShortcutManager>
 			newSlotDetail_.Add (null);
 			newSlotDetail_.Add (null);
 			newSlotDetail_.Add (null);
-			List<TItemShortcut> shrotCu_Item = NonMonoSingleton<UiSettingManager>.Instance.GetShortcut (1);
+			List<TItemShortcut> shortcutItems = NonMonoSingleton<UiSettingManager>.Instance.GetShortcut (1);
 			List<IInventoryData> itemData_ = Singleton<DataManager>.Instance.PlayerData.Inventory (GameCommonDefine.INVENTORY_TYPE.ITEM).Bag;
-			var checkShortCut_ = shrotCu_Item.Where (x => x.ShortcutType () == UICommonEnum.SHORTCUT_TYPE.ITEM && x.targetId != 0);
+			var checkShortCut_ = shortcutItems.Where (x => x.ShortcutType () == UICommonEnum.SHORTCUT_TYPE.ITEM && x.targetId != 0);
 			if (checkShortCut_ != null && checkShortCut_.Any ()) {
 				// Shortcut positions 1 to 4 map to list indices 0 to 3. Other positions are
 				// ignored, and if two shortcuts share a position the first one wins.
@@ -63,11 +63,11 @@ public class ItemShortcutManager : Singleton<ItemShortcutManager>
                                 where x.position == i
                                 select x).FirstOrDefault ();
 					if (sh != null) {
-						var itemInvenTory = (ItemData)(from x in itemData_
+						var itemInventory = (ItemData)(from x in itemData_
 		                            where sh.targetId == x.ItemID
 		                            select x).FirstOrDefault ();
-						if (itemInvenTory != null) {
-							newSlotDetail_ [i - 1] = itemInvenTory;
+						if (itemInventory != null) {
+							newSlotDetail_ [i - 1] = itemInventory;
 						} else {
 							// A shortcut whose item is not in the bag still fills its slot, as a
 							// placeholder with Stack 0.
