@@ -93,7 +93,7 @@ namespace SAO.Game
 			if (circleobj)
 			{
 				// モデル
-				m_CircleModel = (GameObject)GameObject.Instantiate(circleobj);
+				m_CircleModel = GameObject.Instantiate(circleobj);
 				MobTargetCircle.Setup(circleobj);
 
 				// カーソル

@@ -559,9 +559,9 @@ namespace SAO.UI
 		public IEnumerator DoLoadQuestUIAsset<T>(QuestUIManager.eAssetType type, System.Action<UnityEngine.Object> OnCompleteCallback, bool bInstantiate = true) where T : UnityEngine.Object
 		{
 			// A value outside ASSET_NAMES throws here.
-			string fineName = ASSET_NAMES[ (int)type ];
+			string fileName = ASSET_NAMES[ (int)type ];
 
-			yield return StartCoroutine(UIManager.Instance.LoadAsset("ui/main/prefabs/quest", fineName, (obj) =>
+			yield return StartCoroutine(UIManager.Instance.LoadAsset("ui/main/prefabs/quest", fileName, (obj) =>
 			{
 				// A null asset never reaches the callback. Callers then keep their null local and
 				// bail out.
