@@ -159,8 +159,7 @@ namespace SAO.Data
         {
             get
             {
-                var notAddTotal = 0;
-                notAddTotal = Exp - CurrentLevelupMaster.total;
+                var notAddTotal = Exp - CurrentLevelupMaster.total;
                 return NextExp - notAddTotal;
             }
         }

@@ -8,12 +8,12 @@ namespace SAO.Utility
     public static class CryptUtility
     {
         private const string defaultKey = "YOUR_AES_KEY_16B";
-        private static bool CyptOff = false;
+        private static bool CryptOff = false;
 
         public static string Encyript(string text)
         {
 
-            if (CyptOff)
+            if (CryptOff)
             {
                 return text;
             }
@@ -31,7 +31,7 @@ namespace SAO.Utility
         public static string Decrypt(string cryptText)
         {    
 
-            if (CyptOff)
+            if (CryptOff)
             {
                 return cryptText;
             }
