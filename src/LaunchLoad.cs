@@ -144,8 +144,7 @@ public class LaunchLoad : Singleton<LaunchLoad>
 		// ダウンロードのみのアセットバンドル群
 		foreach (string path in this.AssetBundleDownloadOnlyDetails)
 		{
-			string index_text = string.Format("[{0,4}/{1,-4}]", this.ProgressUnitIndex, this.ProgressUnitTotal);
-			UIManager.DrawLoadFull.FileText = index_text;
+			UIManager.DrawLoadFull.FileText = string.Format("[{0,4}/{1,-4}]", this.ProgressUnitIndex, this.ProgressUnitTotal);
 			UIManager.DrawLoadFull.SingleProgress = 0;
 
 			// DL完了待ち
